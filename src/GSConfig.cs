@@ -56,16 +56,26 @@ public class GSConfig : MonoBehaviour {
 	}	
 	
 
+	void OnEnable () {
+		GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent += HandleAuthenticationFailedEvent;
+	}
+
 	void OnDisable () {
-		
-		
+		GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
+		GPGManager.authenticationFailedEvent -= HandleAuthenticationFailedEvent;
 	}
 	
 
 	private void authenticationSucceededEvent( string param )
 	{
 		isSignG = true;
-		
+		if (GameConfigs2015.ShowAchievementsOnSignIn)
+			ShowAchievements ();
+		if (GameConfigs2015.ShowLeaderBoardsOnSignIn)
+			ShowLeaderBoard ();
+		if (GameConfigs2015.ShowSavedGamessOnSignIn)
+			ShowSavedGames ();
 	}
 	
 	private void HandleAuthenticationFailedEvent( string param )
@@ -110,8 +120,8 @@ public class GSConfig : MonoBehaviour {
 		}
 		else
 		{
-			// When not signed in, the request is only recorded in a flag and sign-in is started;
-			// no screen opens here.
+			// When not signed in, the request is recorded in a flag and sign-in is started;
+			// the screen opens once sign-in succeeds.
 			GameConfigs2015.ShowAchievementsOnSignIn=true;
 			PlayGameServices.authenticate();
 				

@@ -110,7 +110,7 @@ public class MenuPageHandler : MonoBehaviour
 				PlayerPrefs.SetInt(GlobalVariables.sStarsGainedInEachLevel+i, int.Parse(newstring.Substring(i)));
 			}
 
-			Debug.Log("saved games: a :" + PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels, 1) + " ," + totalcoins + " , " + totaltrains + " , " + int.Parse(starstring.Substring(1)));
+			Debug.Log("saved games: a :" + PlayerPrefs.GetInt(GlobalVariables.sTotalUnlockedLevels, 1) + " ," + totalcoins + " , " + totaltrains + " , " + starstring);
 
 			gameConfigs.mee.jarToast("Congratulations..! game Progress restored..Continue playing Train Simulator 2018");
 		}
@@ -513,6 +513,7 @@ public class MenuPageHandler : MonoBehaviour
 	
 	private void OnSignInClick ()
 	{
+		Invoke ("CheckSingInTexture", 1f);
 	}
 	
 	public void ChangeSignInButtonBasedOnAuthentication ()

@@ -14,7 +14,6 @@ namespace Prime31
 
 	public class GPGSnapshot
 	{
-		public GPGSnapshotMetadata metadata;
 		public byte[] snapshotData;
 	}
 
@@ -84,7 +83,7 @@ namespace Prime31
 		public static void loadSnapshot (string snapshotName)
 		{
 			if (snapshots.ContainsKey (snapshotName))
-				GPGManager.loadSnapshotSucceededEvent?.Invoke (new GPGSnapshot { metadata = new GPGSnapshotMetadata { name = snapshotName }, snapshotData = snapshots [snapshotName] });
+				GPGManager.loadSnapshotSucceededEvent?.Invoke (new GPGSnapshot { snapshotData = snapshots [snapshotName] });
 			else
 				Debug.Log ("Play Games has no snapshot " + snapshotName);
 		}

@@ -712,7 +712,7 @@ public class MenuPageHandler : MonoBehaviour
 		}
 
 		
-		if (float.Parse(gameConfigs.playStoreVersion) != float.Parse(version)) {
+		if (gameConfigs.playStoreVersion != version) {
 			_state = eMENU_STATE.updatepop;
 			Invoke ("ChangeState", 0.5f);
 			

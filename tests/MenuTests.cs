@@ -152,7 +152,9 @@ public class MenuTests
 		Assert.Equal ("market://details?id=com.mellelix.indianhilltraindriving", Application.openedURL);
 		Assert.Equal (eMENU_STATE.Menu, GlobalVariables.mMenuState);
 		Assert.False (menu._UpdatePage.gameObject.activeSelf);
+		gameConfigs.playStoreVersion = "1.0.2";
 		Open ();
+		Assert.Equal (eMENU_STATE.updatepop, GlobalVariables.mMenuState);
 		Click ("update_close");
 		Assert.Equal (eMENU_STATE.Menu, GlobalVariables.mMenuState);
 	}

@@ -586,7 +586,7 @@ public class MenuPageHandler : MonoBehaviour
 		
 		Invoke ("ResetBasedOnCreditsVisibility", 0.5f);
 		
-		OnCreditsShjow ();
+		OnCreditsShow ();
 	}
 	
 	
@@ -606,7 +606,7 @@ public class MenuPageHandler : MonoBehaviour
 		
 	}
 	
-	private void OnCreditsShjow ()
+	private void OnCreditsShow ()
 	{
 		GlobalVariables.mMenuState = eMENU_STATE.Settings;
 		
